@@ -1,0 +1,14 @@
+using System.Security.Claims;
+using GallaTor.Messaging.Abstractions;
+using GallaTor.Security;
+
+namespace GallaTor.Administration.Messaging;
+/// <summary>
+/// Requête destinée à obtenir les informations de l'utilisateur courant.
+/// </summary>
+/// <param name="User">Utilisateur courant ( ClaimsPrincipal )</param>
+/// <param name="UserIdClaim">Identifiant de l'utilisateur ( stocké dans le champ <c>Claim.Value</c> :<br/> <c>new Claim( UserIdClaim, Value )</c>)</param>
+/// <param name="UserNameClaim">Nom de l'utilisateur</param>
+/// <param name="LoginClaim">Login de l'utilsiateur</param>
+/// <returns>Une réponse comprenant au plus l'identifiant de l'utilisateur courant.</returns>
+public sealed record CurrentUserQuery( ClaimsPrincipal User, ClaimId UserIdClaim, ClaimId UserNameClaim, ClaimId LoginClaim ) : IAppQuery<DTOs.CurrentUserResponse>;

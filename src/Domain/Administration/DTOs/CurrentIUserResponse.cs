@@ -1,0 +1,3 @@
+global using MessageResourceFR = GallaTor.Domain.Administration.DTOs.CB_Domain_Administration_DTOs;
+
+namespace GallaTor.Domain.Administration.DTOs;

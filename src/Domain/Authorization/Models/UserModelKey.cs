@@ -1,0 +1,11 @@
+using GallaTor.Domain.Models;
+
+namespace GallaTor.Domain.Authorization.Models;
+
+/// <summary>
+/// Key wrapper holding the integer id.
+/// </summary>
+public class UserModelKey : IModelKey
+{
+    public int Id { get; set; }
+}
