@@ -91,6 +91,15 @@ public static partial class ValidatorExtensions
         }).WithMessage("{PropertyName} doit être une chaine de caractères sans espaces.");
     }
 
+    /// <summary>
+    /// La valeur doit être l'une des <paramref name="validOptions"/>.
+    /// </summary>
+    public static IRuleBuilderOptions<T, TProperty> In<T, TProperty>(this IRuleBuilder<T, TProperty> ruleBuilder, params TProperty[] validOptions)
+    {
+        return ruleBuilder.Must(validOptions.Contains)
+            .WithMessage($"{{PropertyName}} doit être l'une des valeurs suivantes : {string.Join(", ", validOptions)}.");
+    }
+
     [GeneratedRegex("[a-z]")]
     private static partial Regex Regex_a_to_z();
 

@@ -1,4 +1,3 @@
-using GallaTor.Core;
 using GallaTor.Domain.Primitives;
 using GallaTor.Extensions;
 using GallaTor.Messaging.Abstractions;

@@ -2,6 +2,7 @@ using System.Data.Common;
 using System.Text.Json.Nodes;
 using GallaTor.Config;
 using GallaTor.Data;
+using GallaTor.Domain.Primitives;
 using GallaTor.Messaging.Abstractions;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -13,3 +14,12 @@ namespace GallaTor.Administration.Messaging;
 /// Requête destinée à obtenir la configuration courante de l'application.
 /// </summary>
 public sealed record CurrentConfigQuery : IAppQuery<DTOs.CurrentConfigResponse>;
+
+/// <summary>
+/// Retourne la configuration courante de l'application, convertie en JSON.
+/// </summary>
+public sealed class CurrentConfigQueryHandler( IConfiguration config ) : IAppQueryHandler<CurrentConfigQuery, DTOs.CurrentConfigResponse>
+{
+    public Task<AppResult<DTOs.CurrentConfigResponse>> HandleAsync( CurrentConfigQuery query, CancellationToken cancellationToken = default )
+        => Task.FromResult( AppResult.Success( new DTOs.CurrentConfigResponse( config ) ) );
+}

@@ -4,22 +4,6 @@ using GallaTor.Domain.Authorization.StrongIds;
 using System.ComponentModel.DataAnnotations;
 
 /// <summary>
-/// Common read-only view of the creation and last-modification stamps, so callers can handle any
-/// tracked data model without knowing its key or model type.
-/// </summary>
-public interface IUpdateTrackingDataModel
-{
-    UserId UserCreation { get; }
-
-    DateTime DateCreation { get; }
-
-    UserId UserModification { get; }
-
-    DateTime DateModification { get; }
-}
-
-
-/// <summary>
 /// Represents the information of user and date that created and last updated the data model.
 /// </summary>
 /// <typeparam name="TId">The type of the data model key.</typeparam>

@@ -49,6 +49,14 @@ public abstract class EntityUserTracking<TId, TEntity> : Entity<TId, TEntity>, I
     /// </summary>
     public DateTime DateModification { get; private set; }
 
+    int IUpdateTrackingEntity.UCre { get => UserCreation.UsrId; set => UserCreation = new UserId(value); }
+
+    DateTime IUpdateTrackingEntity.DCre { get => DateCreation; set => DateCreation = value; }
+
+    int IUpdateTrackingEntity.UMaj { get => UserModification.UsrId; set => UserModification = new UserId(value); }
+
+    DateTime IUpdateTrackingEntity.DMaj { get => DateModification; set => DateModification = value; }
+
     #endregion
 
     #region Protected Members

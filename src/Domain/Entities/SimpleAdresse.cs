@@ -1,4 +1,3 @@
-using GallaTor.Domain.Services;
 using GallaTor.Extensions;
 using System;
 using System.Text;

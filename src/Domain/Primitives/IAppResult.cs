@@ -1,5 +1,3 @@
-using GallaTor.Domain.Primitives.Erreurs;
-
 namespace GallaTor.Domain.Primitives;
 
 /// <summary>

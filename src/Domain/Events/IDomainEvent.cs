@@ -1,0 +1,8 @@
+namespace GallaTor.Domain.Events;
+
+/// <summary>
+/// Évènement du domaine.
+/// </summary>
+public interface IDomainEvent
+{
+}
