@@ -27,7 +27,8 @@ public sealed class CreateUserRequestValidator : AbstractValidator<CreateUserReq
         When(x => x.AccountType == Authorization.AccountType.LP.Name, () =>
         {
             // S'il est saisi des contraintes supplémentaires du mot de passe du compte
-            RuleFor(x => x.Password ?? string.Empty).NotEmpty().PasswordRules(pwdPolicy.Value);
+            // The null guard is no member expression, so the rule is named after Password.
+            RuleFor(x => x.Password ?? string.Empty).NotEmpty().PasswordRules(pwdPolicy.Value).OverridePropertyName(nameof(CreateUserRequest.Password));
             RuleFor(x => x.Domaine).Empty();
         });
 

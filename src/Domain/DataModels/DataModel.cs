@@ -75,8 +75,8 @@ public abstract class DataModel<TId, TDataModel>
         }
 
         // A record is always equal to itself. Otherwise two distinct instances are the same record
-        // only when their keys compare equal.
-        return ReferenceEquals(this, other) || this.Id == other.Id;
+        // only when their keys are equal by value.
+        return ReferenceEquals(this, other) || this.Id.Equals(other.Id);
     }
     /// <summary>
     /// Checks type equality; if invoker is non-inherited reference compare, otherwise
@@ -106,7 +106,7 @@ public abstract class DataModel<TId, TDataModel>
             return false;
         }
 
-        return this.Id == nonNullObj.Id;
+        return this.Id.Equals(nonNullObj.Id);
     }
 
     public override int GetHashCode() {

@@ -76,9 +76,8 @@ public abstract class Entity<TId, TEntity> : ITypedEntity<TId, TEntity>
         if (other is null)
             return false;
 
-        // Because TId is a generic class type, == here compares the two Id references, not any
-        // equality TId itself defines.
-        return ReferenceEquals(this, other) || Id == other.Id;
+        // The keys are compared through Equals, so the equality that TId defines applies.
+        return ReferenceEquals(this, other) || Id.Equals(other.Id);
     }
 
     /// <summary>
@@ -106,8 +105,8 @@ public abstract class Entity<TId, TEntity> : ITypedEntity<TId, TEntity>
         if (item is null)
             return false;
 
-        // As in Equals(TEntity), this compares the Id references.
-        return Id == item.Id;
+        // As in Equals(TEntity), the keys are compared through Equals.
+        return Id.Equals(item.Id);
     }
 
     /// <summary>

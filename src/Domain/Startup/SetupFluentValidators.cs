@@ -53,20 +53,17 @@ public static class SetupFluentValidators
                     logger.LogDebug("Fluent Validators => Aucun validateur n'a été trouvé dans l'assembly '{AssName}'", assName);
                 continue;
             }
-            // Names are only collected under Trace logging, so at other levels the per-assembly
-            // and total counts stay zero and the "no validator" warning is logged even when
-            // validators were registered.
-            if (logger.IsEnabled(LogLevel.Trace))
+            // Names are collected at every log level so that the counts are true; only the
+            // per-validator line is a Trace line.
+            for (int index = beforeCount; index < services.Count; index++)
             {
-                for (int index = beforeCount; index < services.Count; index++)
+                Type? item = services[index].ImplementationType;
+                // One validator can add several descriptors; the name set counts it once.
+                if (item is not null && !namesOfTypesAdded.Contains(item.Name))
                 {
-                    Type? item = services[index].ImplementationType;
-                    // One validator can add several descriptors; the name set counts it once.
-                    if (item is not null && !namesOfTypesAdded.Contains(item.Name))
-                    {
+                    if (logger.IsEnabled(LogLevel.Trace))
                         logger.LogTrace("Fluent Validators => Found '{Validator}' in assembly '{AssName}' (Namespace : {Namespace})", item.Name, assName, item.Namespace);
-                        namesOfTypesAdded.Add(item.Name);
-                    }
+                    namesOfTypesAdded.Add(item.Name);
                 }
             }
             TotalValidatorCount += namesOfTypesAdded.Count;
