@@ -57,7 +57,7 @@ public static class Rows
 
 public class DataModelTests
 {
-    private static ExpandoObject VersionRow(int id) => Rows.Tracked(("Id", id), ("ApplicationId", 3), ("Version", "2.1.0"), ("IsRelease", true),
+    internal static ExpandoObject VersionRow(int id) => Rows.Tracked(("Id", id), ("ApplicationId", 3), ("Version", "2.1.0"), ("IsRelease", true),
         ("PublicationDate", DateTimeOffset.UnixEpoch), ("IsAvailable", false), ("EntryPoint", "app.exe"));
 
     [Fact]
