@@ -22,15 +22,12 @@ public abstract class MappingProfile<TSource, TDestination> : IMappingProfile
     where TSource : class
     where TDestination : class
 {
+    private readonly ProfileMode _mode;
+
     protected MappingProfile(ProfileMode mode)
     {
-        Mode = mode;
+        _mode = mode;
     }
-
-    /// <summary>
-    /// Sens de mapping du profil.
-    /// </summary>
-    public ProfileMode Mode { get; }
 
     protected abstract TDestination? ProcessMap(IMapper mapper, TSource src);
 
@@ -55,7 +52,7 @@ public abstract class MappingProfile<TSource, TDestination> : IMappingProfile
     object? IMappingProfile.Map(IMapper mapper, object source) => ProcessMap(mapper, (TSource)source);
 
     object? IMappingProfile.MapBack(IMapper mapper, object destination)
-        => Mode is ProfileMode.OneWay or ProfileMode.OneWayFromSource
+        => _mode is ProfileMode.OneWay or ProfileMode.OneWayFromSource
             ? throw new NotSupportedException($"Le profil '{GetType().Name}' est à sens unique : '{typeof(TDestination).Name}' ne peut pas être transformé en '{typeof(TSource).Name}'.")
             : ProcessMapBack(mapper, (TDestination)destination);
 }
