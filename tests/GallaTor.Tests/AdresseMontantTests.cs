@@ -55,6 +55,7 @@ public class AdresseMontantTests
         var simple = new SimpleAdresse("M", "Dupont", "1 rue X", "", "93200", "Saint-Denis", "", "", "", "", "");
         Assert.True(simple.CompareAdresse(new Entities.SimpleAdresse("mr.", "dupont ", "1 RUE X", "", "93200", "saint denis", "01", "", "", "", "") { Civilite = "Mr" }));
         Assert.False(simple.CompareAdresse(new SimpleAdresse("M", "Dupont", "1 rue X", "", "93210", "Saint-Denis", "", "", "", "", "")));
+        Assert.True(simple.CompareAdresse(new SimpleAdresse("M", "Dupont", "1 rue X", null, "93200", "Saint-Denis", "", "", "", "", "")));
     }
 
     [Fact]

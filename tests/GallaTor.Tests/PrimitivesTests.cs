@@ -71,6 +71,7 @@ public class PrimitivesTests
         Assert.Equal(HttpStatusCode.BadRequest, s_Error.HttpStatusCode);
         Assert.Equal(s_Error, Erreur.CreateAppError("Test:Echec", "autre texte", HttpStatusCode.Conflict));
         Assert.True(s_Error != Erreur.CreateAppError("Test:Autre", "échec"));
+        Assert.Single(new HashSet<Erreur> { Erreur.CreateValidationError("Nom", "requis"), Erreur.CreateValidationError("Prenom", "trop long") });
         Assert.Equal("Test:Echec", (string)s_Error);
 
         Assert.Equal("Test:Echec [404] : échec", Erreur.CreateAppError("Test:Echec", "échec", HttpStatusCode.NotFound).ToString());

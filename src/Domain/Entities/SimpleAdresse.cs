@@ -173,20 +173,20 @@ public sealed class SimpleAdresse : ISimpleAdresse
         ArgumentNullException.ThrowIfNull(otherAdresse);
 
         // Appel aux sous-méthodes privées pour normaliser la civilité et la commune :
-        if ((this.NormalizeCivilite(this.Civilite).ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
-            != (this.NormalizeCivilite(otherAdresse.Civilite).ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
+        if ((this.NormalizeCivilite(this.Civilite ?? string.Empty).ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
+            != (this.NormalizeCivilite(otherAdresse.Civilite ?? string.Empty).ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
         // Upper-casing uses the current culture, so the result can vary with the thread culture.
-        if ((this.Nom.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
-            != (otherAdresse.Nom.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
-        if ((this.Adresse1.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
-            != (otherAdresse.Adresse1.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
-        if ((this.Adresse2.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
-            != (otherAdresse.Adresse2.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
-        if ((this.CodePostal.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
-            != (otherAdresse.CodePostal.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
+        if ((this.Nom?.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
+            != (otherAdresse.Nom?.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
+        if ((this.Adresse1?.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
+            != (otherAdresse.Adresse1?.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
+        if ((this.Adresse2?.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
+            != (otherAdresse.Adresse2?.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
+        if ((this.CodePostal?.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
+            != (otherAdresse.CodePostal?.ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
         // Hyphens count as spaces, so "AIX-EN-PROVENCE" matches "Aix en Provence".
-        if ((NormalizeCommune(this.Commune).ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
-            != (NormalizeCommune(otherAdresse.Commune).ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
+        if ((NormalizeCommune(this.Commune ?? string.Empty).ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)
+            != (NormalizeCommune(otherAdresse.Commune ?? string.Empty).ToUpper(System.Globalization.CultureInfo.CurrentCulture).Trim() ?? string.Empty)) return false;
 
         return true;
     }

@@ -268,7 +268,7 @@ public sealed class SimpleAdresse : ISimpleAdresse
         {
             return false;
         }
-        if ((Adresse2.ToUpper(CultureInfo.CurrentCulture).Trim() ?? string.Empty) != (otherAdresse.Adresse2.ToUpper(CultureInfo.CurrentCulture).Trim() ?? string.Empty))
+        if ((Adresse2?.ToUpper(CultureInfo.CurrentCulture).Trim() ?? string.Empty) != (otherAdresse.Adresse2?.ToUpper(CultureInfo.CurrentCulture).Trim() ?? string.Empty))
         {
             return false;
         }

@@ -16,7 +16,7 @@ public class Error : IEquatable<Error>
     /// <summary>
     /// Permet de spécifier qu'une erreur reçue est invalide.
     /// </summary>
-    public static readonly Error NullValue = new(ErrorCategoryEnum.Undefinied, "Error.NullValue", "La valeur de résultat spécifiée est nulle.", string.Empty, System.Net.HttpStatusCode.BadRequest);
+    public static readonly Error NullValue = new(ErrorCategoryEnum.NullValue, "Error.NullValue", "La valeur de résultat spécifiée est nulle.", string.Empty, System.Net.HttpStatusCode.BadRequest);
 
     /// <summary>
     /// The constructor is internal, so callers outside this assembly must use the CreateAppError
@@ -168,7 +168,8 @@ public class Error : IEquatable<Error>
     public override bool Equals(object? obj) => Equals(obj as Error);
 
     /// <inheritdoc/>
-    public override int GetHashCode() => HashCode.Combine(Category, Code, Message, PropertyName, HttpStatusCode);
+    /// <remarks>Le hash ne dépend que du code, comme l'égalité.</remarks>
+    public override int GetHashCode() => HashCode.Combine(Code);
 
     /// <summary>
     /// retourne l'erreur formattée pour impression
