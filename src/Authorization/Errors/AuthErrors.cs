@@ -122,11 +122,11 @@ public static class AuthErrors
             => Erreur.CreateAppError($"{s_Prefix}:PasswordChangeForbidden", $"Il est interdit de modifier le mot de passe de l'utilisateur '{id.UsrId}' car il est 'system' ou lié à un compte de domaine Active Directory.");
 
         /// <summary>
-        /// Uses the NotFound code with no explicit status, so callers matching on the code cannot
+        /// Uses its own NotActive code with no explicit status, so callers matching on the code can
         /// tell an inactive user from a missing one.
         /// </summary>
         public static Erreur NotActive(UserId id)
-            => Erreur.CreateAppError($"{s_Prefix}:NotFound", $"L'utilisateur identifié '{id.UsrId}' n'est pas activé.");
+            => Erreur.CreateAppError($"{s_Prefix}:NotActive", $"L'utilisateur identifié '{id.UsrId}' n'est pas activé.");
 
         public static Erreur LoginExists(string login)
             => Erreur.CreateAppError($"{s_Prefix}:LoginExists", $"Le login '{login}' est déjà utilisé pour un autre utilisateur.");
