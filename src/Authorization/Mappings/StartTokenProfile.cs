@@ -19,23 +19,19 @@ public sealed class StartTokenProfile : MappingProfile<StartToken, StartTokenRes
     {
         // The nested application goes through the mapper, so ApplicationProfile governs its shape
         // here.
-        StartTokenResponse result = new StartTokenResponse(
+        return new StartTokenResponse(
             mapper.Map<ApplicationResponse>(src.Application),
             src.AdGenericPassword);
-
-        return result;
     }
 
     protected override StartToken ProcessMapBack(IMapper mapper, StartTokenResponse src)
     {
         // Built by hand instead of through the generic builder, because the nested application has
         // to be mapped back through the mapper as well.
-        StartToken result = new StartToken
+        return new StartToken
         {
             Application = mapper.Map<Application>(src.Application),
             AdGenericPassword = src.AdGenericPassword
         };
-
-        return result;
     }
 }

@@ -111,8 +111,9 @@ public sealed class AppFileResult : IAppResult
         bool enableRangeProcessing)
     {
         // A null content type falls back to "application/octet-stream", the generic binary type,
-        // so the response always has a Content-Type.
-        var result = new AppFileResult(Erreur.None)
+        // so the response always has a Content-Type. No check is made on the path, file name or
+        // ETag here. Relative paths are not supported, as the parameter description states.
+        return new AppFileResult(Erreur.None)
         {
             Path = path,
             ContentType = contentType ?? "application/octet-stream",
@@ -121,9 +122,6 @@ public sealed class AppFileResult : IAppResult
             EntityTag = entityTag,
             EnableRangeProcessing = enableRangeProcessing,
         };
-        // No check is made on the path, file name or ETag here. Relative paths are not supported,
-        // as the parameter description states.
-        return result;
     }
 
     /// <summary>

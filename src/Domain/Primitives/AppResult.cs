@@ -111,7 +111,6 @@ public class AppResult : IAppResult
     {
         // This builds the same result as Success<TValue>(value). The implicit conversion from
         // TValue goes through this method.
-        var res = new AppResult<TValue>(value, Erreur.None);
-        return res;
+        return new AppResult<TValue>(value, Erreur.None);
     }
 }

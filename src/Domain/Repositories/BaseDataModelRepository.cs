@@ -31,9 +31,7 @@ public abstract class BaseDataModelRepository<TId, TDataModel>
         // Only non-public instance constructors are looked up, matching the private dynamic
         // constructors of the models.
         var bindingFlags = BindingFlags.Instance | BindingFlags.NonPublic;
-        var result = type.CreateInstance(bindingFlags, entity);
-        var modelType = (T)result;
-        return modelType;
+        return (T)type.CreateInstance(bindingFlags, entity);
     }
 
     protected List<TDataModel> BuildDataModels(IEnumerable<object> entities)

@@ -58,9 +58,6 @@ public static class SetupAppMessaging
             if (logger.IsEnabled(LogLevel.Debug))
                 logger.LogDebug("AppMessaging => Recherche de classes liées au processus de messaging d'application au niveau de l'assembly '{AssName}'", assName);
 
-            int before = services.Count;
-
-
             #region Enregistrement des handlers de commande et d'évènement
             // Each handler family is scanned separately; a class implementing two of these
             // interfaces is registered once per family it matches.

@@ -14,9 +14,8 @@ public sealed class CurrentConfigResponse
 	{
 		// A null result from ToJson is turned into an exception, so CurrentConfiguration is never
 		// null after construction.
-		var current = config.ToJson()
+		this.CurrentConfiguration = config.ToJson()
 			 ?? throw new InvalidOperationException(CB_Domain_Administration_DTOs.CurrentConfigReponse_LoadConfigFailed);
-		this.CurrentConfiguration = current;
 	}
 
 

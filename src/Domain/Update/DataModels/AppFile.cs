@@ -54,7 +54,7 @@ public sealed class AppFile : DataModelUserTracking<AppFileId, AppFile>, IApplic
 
 		ApplicationFile dataAppFile = new(fileInfo, storeBaseFolder);
 
-		AppFile appFile = new(
+		return new AppFile(
 			appVersionId,
 			dataAppFile.CheminRelatif,
 			dataAppFile.NomFichier,
@@ -62,8 +62,6 @@ public sealed class AppFile : DataModelUserTracking<AppFileId, AppFile>, IApplic
 			dataAppFile.DateModif,
 			dataAppFile.Taille,
 			dataAppFile.Hash);
-
-		return appFile;
 	}
 
 	/// <summary>

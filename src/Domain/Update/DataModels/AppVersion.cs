@@ -93,8 +93,7 @@ public sealed class AppVersion : DataModelUserTracking<AppVersionId, AppVersion>
         }
         // A version counts as a release only when it has no prerelease label, e.g. "2.1.0" is a
         // release and "2.1.0-beta.1" is not. The publication date is the local time of creation.
-        var result = new AppVersion(application.Id, version, semVersion.IsRelease, DateTimeOffset.Now, isAvailable, entryPoint, appFiles);
-        return result;
+        return new AppVersion(application.Id, version, semVersion.IsRelease, DateTimeOffset.Now, isAvailable, entryPoint, appFiles);
     }
 
     /// <summary>

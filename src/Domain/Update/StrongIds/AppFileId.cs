@@ -56,9 +56,7 @@ public sealed class AppFileId : IEquatable<AppFileId>, IDataModelKey
 	{
 		if ( other is null ) return false;
 
-		bool isIdEqual = AfId.Equals( other.AfId );
-
-		return isIdEqual;
+		return AfId.Equals( other.AfId );
 	}
 	#endregion
 

@@ -54,9 +54,7 @@ public sealed class AppVersionId : IEquatable<AppVersionId>, IDataModelKey
 	{
 		if ( other is null ) return false;
 
-		bool isIdEqual = AvId.Equals( other.AvId );
-
-		return isIdEqual;
+		return AvId.Equals( other.AvId );
 	}
 	#endregion
 
