@@ -41,7 +41,7 @@ public static partial class ValidatorExtensions
             // With three constraints the message reads "a, b et c": all but the last joined by
             // commas, then "et" before the last.
             if (constraints.Count > 1)
-                messageConstraintRequirements = $"{messageConstraintRequirements} composée d'au moins {string.Join(", ", arr.Select(vo => vo.ToString()).ToArray()[0..(arr.Length - 1)])} et {arr.Last()}";
+                messageConstraintRequirements = $"{messageConstraintRequirements} composée d'au moins {string.Join(", ", arr[0..(arr.Length - 1)])} et {arr.Last()}";
             else
                 messageConstraintRequirements = $"{messageConstraintRequirements} composée d'au moins {arr[0]}";
         }

@@ -188,9 +188,7 @@ public class BaseAdresse : IBaseAdresse
         : this()
     {
         ArgumentNullException.ThrowIfNull(adr);
-        // The cast assumes every IAdresse also implements IBaseAdresse; if it does not, an
-        // InvalidCastException is thrown here.
-        this.SetCompleteAdresse((IBaseAdresse)adr);
+        this.SetCompleteAdresse(adr);
     }
 
     /// <summary>

@@ -150,14 +150,9 @@ public class Error : IEquatable<Error>
             return false;
         }
 
-        if (other is not Error otherError)
-        {
-            return false;
-        }
-
         // Only Code is compared. Category, Message, PropertyName and status are ignored, so two
         // errors with the same code but different texts are equal.
-        return otherError.Code == Code;
+        return other.Code == Code;
     }
 
     /// <summary>
