@@ -380,30 +380,30 @@ public sealed class Adresse : IAdresse
         }
 
         // The optional lines are coalesced to empty, so a null and an empty value compare equal.
-        string d2 = Destinataire2 ?? string.Empty;
-        string d2Bis = otherAdresse.Destinataire2 ?? string.Empty;
-        if (d2.ToUpper(CultureInfo.CurrentCulture).Trim() != d2Bis.ToUpper(CultureInfo.CurrentCulture).Trim())
+        string dest2 = Destinataire2 ?? string.Empty;
+        string otherDest2 = otherAdresse.Destinataire2 ?? string.Empty;
+        if (dest2.ToUpper(CultureInfo.CurrentCulture).Trim() != otherDest2.ToUpper(CultureInfo.CurrentCulture).Trim())
         {
             return false;
         }
 
-        string c = ComplementAdresse ?? string.Empty;
-        string b = otherAdresse.ComplementAdresse ?? string.Empty;
-        if (c.ToUpper(CultureInfo.CurrentCulture).Trim() != b.ToUpper(CultureInfo.CurrentCulture).Trim())
+        string comp = ComplementAdresse ?? string.Empty;
+        string otherComp = otherAdresse.ComplementAdresse ?? string.Empty;
+        if (comp.ToUpper(CultureInfo.CurrentCulture).Trim() != otherComp.ToUpper(CultureInfo.CurrentCulture).Trim())
         {
             return false;
         }
 
-        string adv = AdresseVoie ?? string.Empty;
-        string adv2 = otherAdresse.AdresseVoie ?? string.Empty;
-        if (adv.ToUpper(CultureInfo.CurrentCulture).Trim() != adv2.ToUpper(CultureInfo.CurrentCulture).Trim())
+        string adrVoie = AdresseVoie ?? string.Empty;
+        string otherAdrVoie = otherAdresse.AdresseVoie ?? string.Empty;
+        if (adrVoie.ToUpper(CultureInfo.CurrentCulture).Trim() != otherAdrVoie.ToUpper(CultureInfo.CurrentCulture).Trim())
         {
             return false;
         }
 
-        string dd = DistributionSpeciale ?? string.Empty;
-        string dd2 = otherAdresse.DistributionSpeciale ?? string.Empty;
-        if (dd.ToUpper(CultureInfo.CurrentCulture).Trim() != dd2.ToUpper(CultureInfo.CurrentCulture).Trim())
+        string distSpec = DistributionSpeciale ?? string.Empty;
+        string otherDistSpec = otherAdresse.DistributionSpeciale ?? string.Empty;
+        if (distSpec.ToUpper(CultureInfo.CurrentCulture).Trim() != otherDistSpec.ToUpper(CultureInfo.CurrentCulture).Trim())
         {
             return false;
         }

@@ -160,12 +160,12 @@ public abstract class Entity<TId, TEntity> : ITypedEntity<TId, TEntity>
         if (model is null)
             return null;
 
-        Type personType = typeof(T);
+        Type entityType = typeof(T);
         // Uses non-public instance constructors, so T must declare one that takes the model as its
         // only argument.
         var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 
-        return (T)personType.CreateInstance(flags: flags, model)!;
+        return (T)entityType.CreateInstance(flags: flags, model)!;
     }
 
     /// <summary>

@@ -37,13 +37,13 @@ public abstract class BaseEntityRepository<TId, TEntity>
         {
             return null;
         }
-        var objType = typeof(T);
+        var entityType = typeof(T);
         // Only non-public instance constructors are requested, so entity types are expected to
         // expose their model-taking constructor as private, protected or internal.
-        var mFlags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
         // The cast expects CreateInstance to return an instance of T built from the model; any
         // other result throws InvalidCastException here.
-        return (T)objType.CreateInstance(mFlags, model);
+        return (T)entityType.CreateInstance(flags, model);
     }
 
     /// <summary>
@@ -66,20 +66,20 @@ public abstract class BaseEntityRepository<TId, TEntity>
     {
         // The list is created before the null check so that a null source yields an empty list,
         // never null.
-        var holder = new List<T>();
+        var entities = new List<T>();
 
         if (models is null)
         {
-            return holder;
+            return entities;
         }
 
-        foreach (var v in models)
+        foreach (var model in models)
         {
             // Each element goes through BuildOtherEntity, so a null element adds a null entry
             // instead of being skipped.
-            holder.Add(BuildOtherEntity<T>(v));
+            entities.Add(BuildOtherEntity<T>(model));
         }
 
-        return holder;
+        return entities;
     }
 }

@@ -18,11 +18,11 @@ public sealed class CurrentUserResponse
 									CB_Domain_Administration_DTOs.CurrentIUserResponse_ClaimNotFound
 									.ToFormatInvariant(userIdClaim));
 
-		var clamName = user.FindFirst(userNameClaim.CId) ?? throw new InvalidOperationException(
+		var claimName = user.FindFirst(userNameClaim.CId) ?? throw new InvalidOperationException(
 								 CB_Domain_Administration_DTOs.CurrentIUserResponse_ClaimNotFound
 								 .ToFormatInvariant(userNameClaim));
 
-		var clamLogin = user.FindFirst(loginClaim.CId) ?? throw new InvalidOperationException(
+		var claimLogin = user.FindFirst(loginClaim.CId) ?? throw new InvalidOperationException(
 								 CB_Domain_Administration_DTOs.CurrentIUserResponse_ClaimNotFound
 								 .ToFormatInvariant(loginClaim));
 
@@ -30,8 +30,8 @@ public sealed class CurrentUserResponse
 		// other text makes int.Parse throw a FormatException, and a value outside the int range
 		// throws an OverflowException.
 		UserId = int.Parse(nameIdentifier.Value, System.Globalization.CultureInfo.InvariantCulture);
-		UserName = clamName.Value;
-		Login = clamLogin.Value;
+		UserName = claimName.Value;
+		Login = claimLogin.Value;
 	}
 
 	public int UserId { get; init; }
